@@ -28,9 +28,11 @@ public class LoadAds : MonoBehaviour {
 
     public void ShowBanner()
     {
+        AdsManager.instance.ShowCustomBanner();
     }
 
     public void HideBanner()
     {
+        AdsManager.instance.HideCustomBanner();
     }
 }
