@@ -74,7 +74,7 @@ public class MyMainMenu : MonoBehaviour {
 
 	public void MoreGame(){
 		
-		Application.OpenURL ("");
+		Application.OpenURL ("https://play.google.com/store/apps/developer?id=Example");
 	}
 
 	public void HowTo(){
