@@ -12,7 +12,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const int FramesPerSecond = 60;
+        const int FramesPerSecond = 60;
         public static string[] BuildOrder = new string[0];
         public static Action<string> SceneLoaded;
         public static int ActiveScene = -1;
