@@ -16,6 +16,8 @@ public static class Game
 {
     static readonly string[] Countries = { "Argentina", "Brazil", "England", "France", "Germany", "Italy", "Portugal", "Spain", "Switzerland", "USA" };
     static readonly string[] Codes = { "ARG", "BRA", "ENG", "FRA", "GER", "ITA", "POR", "SPA", "SWI", "USA" };
+    static readonly Texture[] FlagTextures = Codes.Select(code => new Texture { name = code + " flag" }).ToArray();
+    static readonly Sprite[] FlagSprites = Codes.Select(code => new Sprite { name = code + " flag" }).ToArray();
     static readonly AudioClip Click = new AudioClip { name = "click" };
 
     public static void Start()
@@ -60,8 +62,6 @@ public static class Game
 
     static void SetUp(string scene)
     {
-        var flagTextures = Codes.Select(code => new Texture { name = code + " flag" }).ToArray();
-        var flagSprites = Codes.Select(code => new Sprite { name = code + " flag" }).ToArray();
         switch (scene)
         {
             case "splash":
@@ -87,7 +87,7 @@ public static class Game
                 pick.OpponentCountry = Label("Opponent country");
                 pick.playerrenderer = new GameObject("Player flag").AddComponent<Renderer>();
                 pick.opponentRenderer = new GameObject("Opponent flag").AddComponent<Renderer>();
-                pick.PlayerTexchure = flagTextures;
+                pick.PlayerTexchure = FlagTextures;
                 pick.AllCountries = Countries;
                 pick.Loading = Hidden("Loading");
                 pick.buttonSound = Click;
@@ -101,13 +101,13 @@ public static class Game
                 break;
             case "Football_Match 2":
                 var bar = new GameObject("Score bar").AddComponent<ScoreBarSow>();
-                bar.Flags = flagSprites;
+                bar.Flags = FlagSprites;
                 bar.playerFlag = Flag("Bar player flag");
                 bar.opponentFlag = Flag("Bar opponent flag");
                 bar.playercountry = Label("Bar player country");
                 bar.opponentCountry = Label("Bar opponent country");
                 var result = new GameObject("Match result").AddComponent<CompleteScripts>();
-                result.Flags = flagSprites;
+                result.Flags = FlagSprites;
                 result.playerFlag = Flag("Result player flag");
                 result.opponentFlag = Flag("Result opponent flag");
                 result.gameover_window = Hidden("Game over window");
