@@ -1,6 +1,6 @@
 // The start: plays the engine's part for the game's scripts, on the stand-ins in stubs/. It loads the splash,
 // sets up each scene's objects when that scene loads, and reads one command a line from standard input:
-// a button (a public method of a script in the scene), `wait S`, `touch PHASE X Y` or `set KEY N`.
+// a button (a public method of a script in the scene), `wait S`, `touch PHASE X Y` (more fingers follow as more PHASE X Y) or `set KEY N`.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -35,10 +35,10 @@ public static class Game
             Engine.Wait(seconds);
             return;
         }
-        if (words.Length == 4 && words[0] == "touch" && Enum.TryParse<TouchPhase>(words[1], out var phase)
-            && float.TryParse(words[2], out var x) && float.TryParse(words[3], out var y))
+        if (words.Length > 1 && words.Length % 3 == 1 && words[0] == "touch"
+            && words.Skip(1).Chunk(3).Select(Finger).ToArray() is var fingers && !fingers.Contains(null))
         {
-            Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x, y) } };
+            Input.touches = fingers.Select(finger => finger.Value).ToArray();
             Engine.Frame();
             Input.touches = new Touch[0];
             return;
@@ -123,6 +123,11 @@ public static class Game
                 break;
         }
     }
+
+    // One finger of a touch command: PHASE X Y.
+    static Touch? Finger(string[] words) =>
+        Enum.TryParse<TouchPhase>(words[0], out var phase) && float.TryParse(words[1], out var x) && float.TryParse(words[2], out var y)
+            ? new Touch { phase = phase, position = new Vector2(x, y) } : null;
 
     // A script on an object with the AudioSource it plays its button sound on.
     static T Scripted<T>(string name) where T : MonoBehaviour, new()

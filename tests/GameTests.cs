@@ -336,5 +336,12 @@ public class GameTests
         Assert.Equal((false, true), (sphere.pressiPhoneShootButton, sphere.pressiPhoneShootButtonEnded));
         Said("touch Stationary 150 50");
         Assert.Equal((false, false), (sphere.pressiPhoneShootButton, sphere.pressiPhoneShootButtonEnded));
+        // Another finger elsewhere on the screen loses neither the press nor the release; the release lasts one frame.
+        Said("touch Stationary 50 50 Began 150 50");
+        Assert.Equal((true, false), (sphere.pressiPhoneShootButton, sphere.pressiPhoneShootButtonEnded));
+        Said("touch Ended 50 50 Stationary 150 50");
+        Assert.Equal((false, true), (sphere.pressiPhoneShootButton, sphere.pressiPhoneShootButtonEnded));
+        Said("wait 0.02");
+        Assert.Equal((false, false), (sphere.pressiPhoneShootButton, sphere.pressiPhoneShootButtonEnded));
     }
 }
