@@ -27,7 +27,7 @@ public class AdsManager : MonoBehaviour {
 		Lg,
 		Live
 	}
-	Mode gameMode;
+	public Mode gameMode;
 	public TestingDevice device;
 
 
