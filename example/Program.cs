@@ -1,6 +1,7 @@
 // The start: plays the engine's part for the game's scripts, on the stand-ins in stubs/. It loads the splash,
 // sets up each scene's objects when that scene loads, and reads one command a line from standard input:
-// a button (a public method of a script in the scene), `wait S`, `touch PHASE X Y` (more fingers follow as more PHASE X Y) or `set KEY N`.
+// a button (a public method of a script in the scene), `wait S`, `touch PHASE X Y` (more fingers follow as more
+// PHASE X Y) or `set KEY N`.
 using System;
 using System.Linq;
 using System.Reflection;
