@@ -1,6 +1,8 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
 using GameAnalyticsSDK;
 
-public class Splash : UnityEngine.MonoBehaviour {
+public class Splash : MonoBehaviour {
     void Start()
     {
         GameAnalytics.Initialize();
@@ -11,6 +13,6 @@ public class Splash : UnityEngine.MonoBehaviour {
     private void LoadScene()
     {
         // Needs a scene after this one in the build order.
-        UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex + 1);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
     }
 }
