@@ -454,7 +454,7 @@ public class AdsManager : MonoBehaviour {
 
 		if (Advertisement.IsReady ("rewardedVideo")) 
 		{
-			UnityEngine.Debug.Log ("Rewarded Video");
+			Debug.Log ("Rewarded Video");
 			var options = new ShowOptions {resultCallback = HandleShowResult};
 			Advertisement.Show ("rewardedVideo",options);
 		}
@@ -480,7 +480,7 @@ public class AdsManager : MonoBehaviour {
 
 	public void ShowChartboostReward()
 	{
-		UnityEngine.Debug.Log ("Ads check Video");
+		Debug.Log ("Ads check Video");
 		Chartboost.showRewardedVideo (CBLocation.Default);
 	}
 
